@@ -11,7 +11,7 @@ namespace KBpSopreWCF
         public static ServiceHost Abrir(int puerto)
         {
             ServiceHost host = new ServiceHost(typeof(BridgeService));
-            host.AddServiceEndpoint(typeof(IBridgeService), new NetTcpBinding(SecurityMode.None), "net.tcp://localhost:" + puerto + "/");
+            host.AddServiceEndpoint(typeof(IBridgeService), new NetTcpBinding(SecurityMode.Transport), "net.tcp://localhost:" + puerto + "/");
             host.Open();
             return host;
         }
