@@ -12,7 +12,7 @@ namespace KBpSopreBD
     [ComVisible(true)]
     public interface IKBpSopre
     {
-        void Set_Appserver(string valueA, string valueB);
+        void Set_Appserver(string servidor, string puerto);
         int ProgramLogin(object p_data_in, out object p_data_out, out string p_txtError);
         int Generic(object pDataIN, out object pDataOUT);
         DateTime BuscarFechaServidor();
@@ -37,12 +37,12 @@ namespace KBpSopreBD
         private object g_data_in;
         private object g_data_out;
         private string g_Txterror;
-        private string g_valueA;
-        private string g_valueB;
+        private string g_servidor;
+        private string g_puerto;
 
         void InicializaServer()
         {
-            Set_Appserver(g_valueA, g_valueB);
+            Set_Appserver(g_servidor, g_puerto);
 
             if (ProgramLogin(g_data_in, out g_data_out, out g_Txterror) == 1)
             {
@@ -50,12 +50,12 @@ namespace KBpSopreBD
             }
         }
 
-        public void Set_Appserver(string valueA, string valueB)
+        public void Set_Appserver(string servidor, string puerto)
         {
-            g_valueA = valueA;
-            g_valueB = valueB;
+            g_servidor = servidor;
+            g_puerto = puerto;
 
-            com = new ServiceWrapper<IBridgeService>(valueA, valueB).Channel;
+            com = new ServiceWrapper<IBridgeService>(servidor, puerto).Channel;
            
         }
 
