@@ -81,26 +81,26 @@ namespace KBpSopreBD
             catch (CommunicationException)
             {
                 InicializaServer();
-                object resultado2 = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
+                resultado = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
 
-                if (resultado2 == null)
+                if (resultado == null)
                 {
                     return DBNull.Value;
                 }
 
-                return resultado2;
+                return resultado;
             }
             catch (TimeoutException)
             {
                 InicializaServer();
-                object resultado3 = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
+                resultado = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
 
-                if (resultado3 == null)
+                if (resultado == null)
                 {
                     return DBNull.Value;
                 }
 
-                return resultado3;
+                return resultado;
             }
             catch (System.Exception ex)
             {
@@ -140,18 +140,18 @@ namespace KBpSopreBD
             catch (CommunicationException)
             {
                 InicializaServer();
-                object Value1 = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref pDataIN, ref OwnerData);
+                Value = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref pDataIN, ref OwnerData);
                 Params = string.Empty;
 
-                return Value1;
+                return Value;
             }
             catch (TimeoutException)
             {
                 InicializaServer();
-                object Value2 = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref pDataIN, ref OwnerData);
+                Value = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref pDataIN, ref OwnerData);
                 Params = string.Empty;
 
-                return Value2;
+                return Value;
             }
             catch (System.Exception ex)
             {
@@ -448,8 +448,7 @@ namespace KBpSopreBD
             try
             {
                 Object[] Datain = (Object[])pDataIN;
-                int resultado = com.GenerarRMT(Datain);
-                return resultado;
+                return com.GenerarRMT(Datain);
             }
             catch (System.ServiceModel.FaultException ex)
             {
@@ -515,20 +514,20 @@ namespace KBpSopreBD
             catch (CommunicationException)
             {
                 InicializaServer();
-                Object[] Datain1 = (Object[])pDataIN;
-                int resultado1 = com.EjecutarSQL(Datain1, out pOut, out pStError);
+                Datain = (Object[])pDataIN;
+                resultado = com.EjecutarSQL(Datain, out pOut, out pStError);
 
                 pDataOUT = pOut;
-                return resultado1;
+                return resultado;
             }
             catch (TimeoutException)
             {
                 InicializaServer();
-                Object[] Datain2 = (Object[])pDataIN;
-                int resultado2 = com.EjecutarSQL(Datain2, out pOut, out pStError);
+                Datain = (Object[])pDataIN;
+                resultado = com.EjecutarSQL(Datain, out pOut, out pStError);
 
                 pDataOUT = pOut;
-                return resultado2;
+                return resultado;
             }
             catch (System.Exception ex)
             {
